@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Resources;
 namespace Obsalin
 {
 	public class OlxUser
